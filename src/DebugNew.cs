@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's own log
+/// </summary>
+public static class DebugNew
+{
+    public static void LogError(object message)
+    {
+        Debug.LogError(message);
+    }
+}
