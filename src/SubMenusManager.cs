@@ -249,9 +249,9 @@ public class SubMenusManager : SingeltonBase<SubMenusManager>
     /// Caches the panel and the listener from the given HUD object. This replaces any panel found
     /// by tag.
     /// </summary>
-    public void SetHud(GameObject temp)
+    public void SetHud(GameObject hudObject)
     {
-        hud = temp;
+        hud = hudObject;
 
         hudPanel = hud.GetComponent<UIPanel>();
         hudScript = hud.GetComponent<HUDMenuEventListner>();
